@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -8,10 +10,25 @@ using Xunit;
 
 public class GameTests
 {
-    static void Wait(float seconds)
+    static void Load(string scene)
     {
-        for (int i = 0; i < seconds / 0.02f; i++) Engine.Frame();
+        SceneManager.sceneBuilder = Scenes.Build;
+        SceneManager.LoadScene(scene);
+        Engine.Frame();
     }
+
+    static StringWriter Output()
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        return output;
+    }
+
+    // Places one of the game's stones (stone, deathstone, redstone, fallingstone, star) at x, y.
+    static GameObject Spawn(int enemy, float x, float y) => UnityEngine.Object.Instantiate(
+        GameObject.Find("EnemyController").GetComponent<CreateEnemy>().Enemys[enemy], new Vector3(x, y, 0), Quaternion.identity);
+
+    static void Wait(float seconds) => Scenes.Wait(seconds);
 
     static int Count(string name) => Engine.objects.Count(o => o.activeSelf && o.name == name);
 
@@ -38,7 +55,7 @@ public class GameTests
         Assert.Contains(stones, s => s.name == "a");
         Assert.Contains(stones, s => s.name == "b");
         Assert.All(stones, s => Assert.True(s.transform.position.x >= -3 && s.transform.position.x <= 3 && s.transform.position.y == 5 && s.transform.position.z == 0));
-        Object.Destroy(spawner.gameObject);
+        UnityEngine.Object.Destroy(spawner.gameObject);
         Wait(3);
         Assert.Equal(22, Engine.objects.Count(o => o.activeSelf));
     }
@@ -62,5 +79,141 @@ public class GameTests
         second.ChangeFenshu(2);
         Assert.Equal("5", second.txt_bestfenshu.text);
         Assert.Equal(5, PlayerPrefs.GetInt("best"));
+    }
+
+    [Fact]
+    public void Menu_buttons_load_their_scenes_and_quit()
+    {
+        Load("start");
+        Scenes.Press("PlayGame");
+        Assert.NotNull(GameObject.Find("Player"));
+        Load("start");
+        Scenes.Press("help");
+        Assert.Null(GameObject.Find("advert"));
+        Assert.NotNull(GameObject.Find("menu"));
+        Scenes.Press("Back");
+        Assert.NotNull(GameObject.Find("advert"));
+        Scenes.Press("QuitGame");
+        Assert.True(Application.quitRequested);
+    }
+
+    [Fact]
+    public void Start_scene_shows_a_ready_advert_and_prints_its_line()
+    {
+        var output = Output();
+        Load("start");
+        Assert.Contains("ad shown: YOUR_AD_SCENE_ID" + Environment.NewLine + "广告播放成功", output.ToString());
+    }
+
+    [Fact]
+    public void Stones_score_on_dici_in_all_three_totals_and_their_explosions_vanish()
+    {
+        PlayerPrefs.SetInt("best", 0);
+        Load("game");
+        var stones = new[] { Spawn(0, -3, -3.8f), Spawn(1, -1.5f, -3.8f), Spawn(3, 2, -3.8f) };
+        Wait(1);
+        Assert.All(stones, s => Assert.DoesNotContain(s, Engine.objects));
+        var totals = GameObject.Find("totals");
+        Assert.Equal("7", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+        Assert.Equal("7", totals.GetComponent<fenshu2>().txt_fenshu.text);
+        Assert.Equal("7", totals.GetComponent<fenshu3>().txt_bestfenshu.text);
+        Assert.Equal(3, Count("boom"));
+        Wait(1);
+        Assert.Equal(0, Count("boom"));
+    }
+
+    [Fact]
+    public void Red_stone_scores_on_the_player()
+    {
+        Load("game");
+        var red = Spawn(2, 0, 0.9f);
+        Engine.Frame();
+        Assert.DoesNotContain(red, Engine.objects);
+        Assert.Equal("2", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+        Assert.Equal(1, Count("boom"));
+    }
+
+    [Fact]
+    public void Star_scores_on_the_player_or_expires_after_ten_seconds()
+    {
+        Load("game");
+        var star = Spawn(4, 0, 0.9f);
+        var untouched = Spawn(4, 3, 3);
+        Engine.Frame();
+        Assert.DoesNotContain(star, Engine.objects);
+        Assert.Equal("10", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+        Assert.Equal(1, Count("starboom"));
+        Wait(9.9f);
+        Assert.Contains(untouched, Engine.objects);
+        Wait(0.2f);
+        Assert.DoesNotContain(untouched, Engine.objects);
+    }
+
+    [Fact]
+    public void Player_turns_runs_jumps_once_until_a_collision_and_stays_inside_border()
+    {
+        Load("game");
+        var player = GameObject.Find("Player");
+        var body = player.GetComponent<Rigidbody2D>();
+        var animator = player.GetComponent<Animator>();
+        Scenes.Press("right");
+        Assert.Equal(180, player.transform.eulerAngles.y);
+        Assert.True(body.velocity.x > 0 && animator.GetBool("Run"));
+        Scenes.Press("left");
+        Assert.Equal(0, player.transform.eulerAngles.y);
+        Assert.Equal(0, body.velocity.x, 3);
+        Scenes.Press("stoprun");
+        Assert.False(animator.GetBool("Run"));
+        Scenes.Press("jump");
+        var rising = body.velocity.y;
+        Assert.True(rising > 0 && animator.GetBool("Jump"));
+        Scenes.Press("jump");
+        Assert.True(body.velocity.y < rising);
+        Spawn(0, player.transform.position.x, player.transform.position.y + 0.9f);
+        Engine.Frame();
+        Assert.False(animator.GetBool("Jump"));
+        Scenes.Press("jump");
+        Assert.True(body.velocity.y > rising);
+        for (int i = 0; i < 30; i++) Scenes.Press("left");
+        Wait(1);
+        // Each step starts back on the border and then moves by one physics step's velocity.
+        Assert.Equal(-4 + body.velocity.x * 0.02f, player.transform.position.x, 3);
+        Assert.Equal(4.5f + body.velocity.y * 0.02f, player.transform.position.y, 3);
+    }
+
+    [Fact]
+    public void Player_removes_what_it_touches()
+    {
+        Load("game");
+        var stone = Spawn(0, 0, 0.9f);
+        Engine.Frame();
+        Assert.DoesNotContain(stone, Engine.objects);
+        Assert.Equal("", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+    }
+
+    [Fact]
+    public void Falling_onto_dici_ends_the_game()
+    {
+        var output = Output();
+        Load("game");
+        Wait(3.5f);
+        Assert.Contains("ad shown: YOUR_AD_SCENE_ID", output.ToString());
+        foreach (var name in new[] { "button", "fenshu", "EnemyController", "dici", "Player" })
+            Assert.Null(GameObject.Find(name));
+        Assert.NotNull(GameObject.Find("overpad"));
+        Assert.Equal(2, Count("boom"));
+    }
+
+    [Fact]
+    public void Game_over_panel_replays_or_goes_back_to_start()
+    {
+        Load("game");
+        Wait(3.5f);
+        Scenes.Press("rePlayGame");
+        Assert.NotNull(GameObject.Find("Player"));
+        Assert.Null(GameObject.Find("overpad"));
+        Wait(3.5f);
+        Scenes.Press("backstartscene");
+        Assert.NotNull(GameObject.Find("advert"));
     }
 }
