@@ -14,7 +14,7 @@ namespace UnityEngine
         static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
         static HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
 
-        public static void Clear()
+        internal static void Clear()
         {
             objects.Clear();
             doomed.Clear();

@@ -28,7 +28,7 @@ public class GameTests
     static GameObject Spawn(int enemy, float x, float y) => UnityEngine.Object.Instantiate(
         GameObject.Find("EnemyController").GetComponent<CreateEnemy>().Enemys[enemy], new Vector3(x, y, 0), Quaternion.identity);
 
-    static void Wait(float seconds) => Scenes.Wait(seconds);
+    static string Score() => GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text;
 
     static int Count(string name) => Engine.objects.Count(o => o.activeSelf && o.name == name);
 
@@ -45,18 +45,18 @@ public class GameTests
         spawner.initPosValue = new Vector3(3, 5, 7);
         Engine.Frame();
         Assert.Equal(1, Count("a") + Count("b"));
-        Wait(1.4f);
+        Scenes.Wait(1.4f);
         Assert.Equal(1, Count("a") + Count("b"));
-        Wait(0.2f);
+        Scenes.Wait(0.2f);
         Assert.Equal(2, Count("a") + Count("b"));
-        Wait(30);
+        Scenes.Wait(30);
         var stones = Engine.objects.Where(o => o.activeSelf && o.name != "EnemyController").ToList();
         Assert.Equal(22, stones.Count);
         Assert.Contains(stones, s => s.name == "a");
         Assert.Contains(stones, s => s.name == "b");
         Assert.All(stones, s => Assert.True(s.transform.position.x >= -3 && s.transform.position.x <= 3 && s.transform.position.y == 5 && s.transform.position.z == 0));
         UnityEngine.Object.Destroy(spawner.gameObject);
-        Wait(3);
+        Scenes.Wait(3);
         Assert.Equal(22, Engine.objects.Count(o => o.activeSelf));
     }
 
@@ -111,14 +111,14 @@ public class GameTests
         PlayerPrefs.SetInt("best", 0);
         Load("game");
         var stones = new[] { Spawn(0, -3, -3.8f), Spawn(1, -1.5f, -3.8f), Spawn(3, 2, -3.8f) };
-        Wait(1);
+        Scenes.Wait(1);
         Assert.All(stones, s => Assert.DoesNotContain(s, Engine.objects));
         var totals = GameObject.Find("totals");
-        Assert.Equal("7", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+        Assert.Equal("7", Score());
         Assert.Equal("7", totals.GetComponent<fenshu2>().txt_fenshu.text);
         Assert.Equal("7", totals.GetComponent<fenshu3>().txt_bestfenshu.text);
         Assert.Equal(3, Count("boom"));
-        Wait(1);
+        Scenes.Wait(1);
         Assert.Equal(0, Count("boom"));
     }
 
@@ -129,7 +129,7 @@ public class GameTests
         var red = Spawn(2, 0, 0.9f);
         Engine.Frame();
         Assert.DoesNotContain(red, Engine.objects);
-        Assert.Equal("2", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+        Assert.Equal("2", Score());
         Assert.Equal(1, Count("boom"));
     }
 
@@ -141,11 +141,11 @@ public class GameTests
         var untouched = Spawn(4, 3, 3);
         Engine.Frame();
         Assert.DoesNotContain(star, Engine.objects);
-        Assert.Equal("10", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+        Assert.Equal("10", Score());
         Assert.Equal(1, Count("starboom"));
-        Wait(9.9f);
+        Scenes.Wait(9.9f);
         Assert.Contains(untouched, Engine.objects);
-        Wait(0.2f);
+        Scenes.Wait(0.2f);
         Assert.DoesNotContain(untouched, Engine.objects);
     }
 
@@ -175,7 +175,7 @@ public class GameTests
         Scenes.Press("jump");
         Assert.True(body.velocity.y > rising);
         for (int i = 0; i < 30; i++) Scenes.Press("left");
-        Wait(1);
+        Scenes.Wait(1);
         // Each step starts back on the border and then moves by one physics step's velocity.
         Assert.Equal(-4 + body.velocity.x * 0.02f, player.transform.position.x, 3);
         Assert.Equal(4.5f + body.velocity.y * 0.02f, player.transform.position.y, 3);
@@ -188,7 +188,7 @@ public class GameTests
         var stone = Spawn(0, 0, 0.9f);
         Engine.Frame();
         Assert.DoesNotContain(stone, Engine.objects);
-        Assert.Equal("", GameObject.Find("fenshu").GetComponent<fenshu>().txt_fenshu.text);
+        Assert.Equal("", Score());
     }
 
     [Fact]
@@ -196,7 +196,7 @@ public class GameTests
     {
         var output = Output();
         Load("game");
-        Wait(3.5f);
+        Scenes.Wait(3.5f);
         Assert.Contains("ad shown: YOUR_AD_SCENE_ID", output.ToString());
         foreach (var name in new[] { "button", "fenshu", "EnemyController", "dici", "Player" })
             Assert.Null(GameObject.Find(name));
@@ -208,11 +208,11 @@ public class GameTests
     public void Game_over_panel_replays_or_goes_back_to_start()
     {
         Load("game");
-        Wait(3.5f);
+        Scenes.Wait(3.5f);
         Scenes.Press("rePlayGame");
         Assert.NotNull(GameObject.Find("Player"));
         Assert.Null(GameObject.Find("overpad"));
-        Wait(3.5f);
+        Scenes.Wait(3.5f);
         Scenes.Press("backstartscene");
         Assert.NotNull(GameObject.Find("advert"));
     }
