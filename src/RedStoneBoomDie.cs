@@ -14,7 +14,7 @@ public class RedStoneBoomDie : MonoBehaviour
     void OnCollisionEnter2D(Collision2D other)
     {
         //碰到玩家或者爆炸物
-        if (other.gameObject.tag == "Player" || tag == "dici")
+        if (other.gameObject.tag == "Player" || other.gameObject.tag == "dici")
         {
             fenshu3.gc.ChangeFenshu(zishenFenshu);//加分
             fenshu2.gc.ChangeFenshu(zishenFenshu);

@@ -123,14 +123,16 @@ public class GameTests
     }
 
     [Fact]
-    public void Red_stone_scores_on_the_player()
+    public void Red_stone_scores_on_the_player_and_on_dici()
     {
         Load("game");
         var red = Spawn(2, 0, 0.9f);
+        var onDici = Spawn(2, 3, -4.2f);
         Engine.Frame();
         Assert.DoesNotContain(red, Engine.objects);
-        Assert.Equal("2", Score());
-        Assert.Equal(1, Count("boom"));
+        Assert.DoesNotContain(onDici, Engine.objects);
+        Assert.Equal("4", Score());
+        Assert.Equal(2, Count("boom"));
     }
 
     [Fact]
